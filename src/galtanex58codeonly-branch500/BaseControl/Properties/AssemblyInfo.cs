@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Windows;
 using BelneLia.GALTANEX;
 
 [assembly: AssemblyCompany(GALTANEXVersionInfo.CompanyName)]
@@ -6,3 +7,4 @@ using BelneLia.GALTANEX;
 [assembly: AssemblyCopyright(GALTANEXVersionInfo.LegalCopyright)]
 [assembly: AssemblyTrademark(GALTANEXVersionInfo.LegalTrademark)]
 [assembly: AssemblyFileVersion(GALTANEXVersionInfo.FileVersion)]
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
