@@ -1,6 +1,8 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
+using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 
 namespace BelneLia.GALTANEX.Components.BaseControl
@@ -70,6 +72,14 @@ namespace BelneLia.GALTANEX.Components.BaseControl
         }
         public bool SetImage(string strPath)
         {
+            try
+            {
+                this.ImageCtrl.Source = new BitmapImage(new Uri(strPath, UriKind.RelativeOrAbsolute));
+            }
+            catch (Exception)
+            {
+                return false;
+            }
             return true;
         }
 
@@ -83,6 +93,7 @@ namespace BelneLia.GALTANEX.Components.BaseControl
         {
             ImageCheckBox newCheckImage = new ImageCheckBox();
             newCheckImage.Text = strContent;
+            newCheckImage.SetImage(strImgPath);
 
             return newCheckImage;
         }
