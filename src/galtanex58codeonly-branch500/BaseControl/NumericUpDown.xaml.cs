@@ -206,6 +206,7 @@ namespace BelneLia.GALTANEX.Components.BaseControl
             if ( numeric.textDestinationBox != null)
             {
                 numeric.textDestinationBox.Text = currentValue.ToString();
+                numeric.oldNumericValue = currentValue;
             }
 
             return currentValue;
