@@ -22,7 +22,7 @@ namespace BelneLia.GALTANEX.Components.BaseControl
                 typeof(decimal),
                 typeof(NumericUpDown),
                 new FrameworkPropertyMetadata(
-                    0m,
+                    NumericUpDown.DefaultValue,
                     new PropertyChangedCallback(OnValueChanged),
                     new CoerceValueCallback(CoerceValue)));
 
