@@ -10,7 +10,7 @@ namespace BelneLia.GALTANEX.Components.BaseControl
     /// </summary>
     public partial class NumericUpDown : UserControl
     {
-        private const int DefaultdecimalPlaces = 0;
+        private const int DefaultDecimalPlaces = 0;
         private static readonly decimal DefaultMinValue = 0m;
         private static readonly decimal DefaultValue = 0m;
         private static readonly decimal DefaultMaxValue = 100m;
@@ -39,7 +39,7 @@ namespace BelneLia.GALTANEX.Components.BaseControl
 
             this.Minimum = NumericUpDown.DefaultMinValue;
             this.Maximum = NumericUpDown.DefaultMaxValue;
-            this.DecimalPlaces = NumericUpDown.DefaultdecimalPlaces;
+            this.DecimalPlaces = NumericUpDown.DefaultDecimalPlaces;
             this.Increment = NumericUpDown.DefaultIncrement;
 
             this.Loaded += NumericUpDown_Loaded;
@@ -105,14 +105,14 @@ namespace BelneLia.GALTANEX.Components.BaseControl
         /// <param name="e"></param>
         private void NumericUpDown_Loaded(object sender, RoutedEventArgs e)
         {
-            decimal decrement = decimal.Round(Increment, DecimalPlaces);
-            if (decrement < Increment)
+            decimal roundedIncrement = decimal.Round(Increment, DecimalPlaces);
+            if (roundedIncrement < Increment)
             {
                 Increment = NumericUpDown.SmallestForDecimalPlaces(DecimalPlaces);
             }
             else
             {
-                Increment = decrement;
+                Increment = roundedIncrement;
             }
         }
 
