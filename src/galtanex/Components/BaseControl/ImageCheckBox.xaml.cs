@@ -40,11 +40,11 @@ namespace BelneLia.GALTANEX.Components.BaseControl
             ContentCtrl.Margin = new Thickness(1, 1, 1, 1);
             ContentCtrl.Width = 90;
             ContentCtrl.Height = 25;
-            Binding bingdingTemp = new Binding();
-            bingdingTemp.Source = this;
-            bingdingTemp.Mode = BindingMode.OneWay;
-            bingdingTemp.Path = new PropertyPath("Text");
-            this.ContentCtrl.SetBinding(ContentProperty, bingdingTemp);
+            Binding binding = new Binding();
+            binding.Source = this;
+            binding.Mode = BindingMode.OneWay;
+            binding.Path = new PropertyPath("Text");
+            this.ContentCtrl.SetBinding(ContentProperty, binding);
             m_spPanel.Children.Add(ImageCtrl);
             m_spPanel.Children.Add(ContentCtrl);
             this.Content = m_spPanel;
